@@ -30,6 +30,27 @@ public class SampleTests
         Assert.Equal(typeof(KeyTemplate), keyboard.KeyTemplate.GetType());
     }
 
+    [Fact]
+    public void CustomModeShowsTheEmbeddedLayout()
+    {
+        var sample = new LayoutSample { KeyboardMode = KeyboardMode.Compressed };
+        var keyboard = (VirtualKeyboard)sample.Controls[0];
+        sample.KeyboardMode = KeyboardMode.Custom;
+        Assert.Equal(15, keyboard.TemplateLayout.Keys.Count);
+        Assert.Equal(KeyboardMode.Compressed, keyboard.Mode);
+    }
+
+    [Fact]
+    public void UsingImagesShowsTheEmbeddedLayoutWithTheSameTemplate()
+    {
+        var sample = new StylesSamples { KeyTemplate = KeyStylesEnum.CustomStyle };
+        var keyboard = (VirtualKeyboard)sample.Controls[0];
+        KeyTemplate template = keyboard.KeyTemplate;
+        sample.KeyTemplate = KeyStylesEnum.UsingImages;
+        Assert.Equal(14, keyboard.TemplateLayout.Keys.Count);
+        Assert.Same(template, keyboard.KeyTemplate);
+    }
+
     private const int Inside = 2 * 41 + 2; // a pixel inside the key, off its border and text
     private readonly VirtualKeyboard keyboard =
         (VirtualKeyboard)new StylesSamples { KeyTemplate = KeyStylesEnum.CustomStyle }.Controls[0];
