@@ -80,13 +80,15 @@ namespace MindFusion.UI.WinForms
 
         private Key KeyAt(Point point)
         {
-            double x = point.X / Zoom.Width, y = point.Y / Zoom.Height;
+            SizeF zoom = Zoom;
+            double x = point.X / zoom.Width, y = point.Y / zoom.Height;
             return shown.Keys.LastOrDefault(k => x >= k.Left && x < k.Left + k.Width && y >= k.Top && y < k.Top + k.Height);
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.ScaleTransform(Zoom.Width, Zoom.Height);
+            SizeF zoom = Zoom;
+            e.Graphics.ScaleTransform(zoom.Width, zoom.Height);
             foreach (var key in shown.Keys)
                 keyTemplate.Draw(e.Graphics, key, key == pressed ? KeyTemplate.Mode.Pressed
                     : key == hover ? KeyTemplate.Mode.Hover : KeyTemplate.Mode.Normal, Font);
