@@ -96,7 +96,10 @@ namespace MindFusion.UI.WinForms
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
-            hover = KeyAt(e.Location);
+            Key key = KeyAt(e.Location);
+            if (key == hover)
+                return;
+            hover = key;
             Invalidate();
         }
 
