@@ -32,7 +32,8 @@ namespace Layouts
                     // The stream comes from the resource named Layouts.CustomLayout.xml, so
                     // renaming the file or default namespace changes that name; Mode is not set
                     // here, so the key arrangement comes from the loaded template.
-                    virtualKeyboard1.TemplateLayout = KeyboardLayout.Create(GetType().Assembly.GetManifestResourceStream("Layouts.CustomLayout.xml"));
+                    using (var stream = GetType().Assembly.GetManifestResourceStream("Layouts.CustomLayout.xml"))
+                        virtualKeyboard1.TemplateLayout = KeyboardLayout.Create(stream);
                     break;
                 default:
                     break;         

@@ -45,8 +45,8 @@ namespace Styles
                    // This option sets only the layout from the embedded resource and leaves the
                    // current KeyTemplate as it is.
                    case KeyStylesEnum.UsingImages:
-                       virtualKeyboard1.TemplateLayout = KeyboardLayout.Create(this.GetType().Assembly.
-                           GetManifestResourceStream("Styles.CustomLayout.xml"));
+                       using (var stream = this.GetType().Assembly.GetManifestResourceStream("Styles.CustomLayout.xml"))
+                           virtualKeyboard1.TemplateLayout = KeyboardLayout.Create(stream);
                        break;
 
                    default:
@@ -113,6 +113,8 @@ namespace Styles
 
     class CustomKeyTemplate : MindFusion.UI.WinForms.KeyTemplate
     {
+        private static readonly StringFormat Centered = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
+
         /// <summary>
         /// Each key is drawn as a background fill, then its label, then a border.
         /// </summary>
@@ -138,6 +140,8 @@ namespace Styles
 
 
             grpx.FillRectangle(one, new Rectangle((int)key.Left, (int)key.Top, (int)key.Width, (int)key.Height));
+            if (one != Brushes.Gray)
+                one.Dispose();
 
             if (key is MindFusion.UI.WinForms.RegularKey)
             {
@@ -152,7 +156,8 @@ namespace Styles
                 if (VirtualKeyboard.CapsLocked)
                     text = one1.CapitalCase;
                 SizeF tFormatTextFormat = grpx.MeasureString(text, font);
-                grpx.DrawString(text, font, new SolidBrush(LowerCaseForeground), new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
+                using (var foreground = new SolidBrush(LowerCaseForeground))
+                    grpx.DrawString(text, font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
 
             }
 
@@ -163,9 +168,11 @@ namespace Styles
                 // A locked modifier is filled again with the pressed background, so it looks held
                 // down even while the pointer is hovering or away from it.
                 if (one1.IsLocked)
-                    grpx.FillRectangle(PressedBackground.CreateBrush(rect), new Rectangle((int)key.Left, (int)key.Top, (int)key.Width, (int)key.Height));
+                    using (Brush pressed = PressedBackground.CreateBrush(rect))
+                        grpx.FillRectangle(pressed, new Rectangle((int)key.Left, (int)key.Top, (int)key.Width, (int)key.Height));
 
-                grpx.DrawString(one1.Content.ToString(), font, new SolidBrush(LowerCaseForeground), new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
+                using (var foreground = new SolidBrush(LowerCaseForeground))
+                    grpx.DrawString(one1.Content.ToString(), font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
             }
 
             if (key is MindFusion.UI.WinForms.NumPadKey)
@@ -189,7 +196,8 @@ namespace Styles
                 }
 
                 SizeF tFormatTextFormat = grpx.MeasureString(one1.NumCase, font);
-                grpx.DrawString(text, font, new SolidBrush(LowerCaseForeground), new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
+                using (var foreground = new SolidBrush(LowerCaseForeground))
+                    grpx.DrawString(text, font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
             }
 
             // The border is drawn last so that it sits on top of the fill and the text.
