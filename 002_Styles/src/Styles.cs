@@ -139,7 +139,7 @@ namespace Styles
             }
 
 
-            grpx.FillRectangle(one, new Rectangle((int)key.Left, (int)key.Top, (int)key.Width, (int)key.Height));
+            grpx.FillRectangle(one, rect);
             if (one != Brushes.Gray)
                 one.Dispose();
 
@@ -155,7 +155,6 @@ namespace Styles
                     text = one1.AlterCase;
                 if (VirtualKeyboard.CapsLocked)
                     text = one1.CapitalCase;
-                SizeF tFormatTextFormat = grpx.MeasureString(text, font);
                 using (var foreground = new SolidBrush(LowerCaseForeground))
                     grpx.DrawString(text, font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
 
@@ -164,12 +163,11 @@ namespace Styles
             if (key is MindFusion.UI.WinForms.SpecialKey)
             {
                 SpecialKey one1 = key as SpecialKey;
-                SizeF tFormatTextFormat = grpx.MeasureString(one1.Content.ToString(), font);
                 // A locked modifier is filled again with the pressed background, so it looks held
                 // down even while the pointer is hovering or away from it.
                 if (one1.IsLocked)
                     using (Brush pressed = PressedBackground.CreateBrush(rect))
-                        grpx.FillRectangle(pressed, new Rectangle((int)key.Left, (int)key.Top, (int)key.Width, (int)key.Height));
+                        grpx.FillRectangle(pressed, rect);
 
                 using (var foreground = new SolidBrush(LowerCaseForeground))
                     grpx.DrawString(one1.Content.ToString(), font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
@@ -195,13 +193,12 @@ namespace Styles
                     text = one1.NumCase;
                 }
 
-                SizeF tFormatTextFormat = grpx.MeasureString(one1.NumCase, font);
                 using (var foreground = new SolidBrush(LowerCaseForeground))
                     grpx.DrawString(text, font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
             }
 
             // The border is drawn last so that it sits on top of the fill and the text.
-            grpx.DrawRectangle(Border, new Rectangle((int)key.Left, (int)key.Top, (int)key.Width, (int)key.Height));
+            grpx.DrawRectangle(Border, rect);
         }
     }
 
