@@ -118,87 +118,87 @@ namespace Styles
         /// <summary>
         /// Each key is drawn as a background fill, then its label, then a border.
         /// </summary>
-        public override void Draw(Graphics grpx, Key key, KeyTemplate.Mode mode, Font font)
+        public override void Draw(Graphics graphics, Key key, KeyTemplate.Mode mode, Font font)
         {
             // Gray is kept only when the mode matches none of the cases below.
-            Brush one = Brushes.Gray;
+            Brush background = Brushes.Gray;
             Rectangle rect = new Rectangle((int)key.Left, (int)key.Top, (int)key.Width, (int)key.Height);
             switch (mode)
             {
                 case KeyTemplate.Mode.Normal:
-                    one = Background.CreateBrush(rect);
+                    background = Background.CreateBrush(rect);
                     break;
 
                 case KeyTemplate.Mode.Hover:
-                    one = HoverBackground.CreateBrush(rect);
+                    background = HoverBackground.CreateBrush(rect);
                     break;
 
                 case KeyTemplate.Mode.Pressed:
-                    one = PressedBackground.CreateBrush(rect);
+                    background = PressedBackground.CreateBrush(rect);
                     break;
             }
 
 
-            grpx.FillRectangle(one, rect);
-            if (one != Brushes.Gray)
-                one.Dispose();
+            graphics.FillRectangle(background, rect);
+            if (background != Brushes.Gray)
+                background.Dispose();
 
             if (key is MindFusion.UI.WinForms.RegularKey)
             {
-                RegularKey one1 = key as RegularKey;
-                string text = one1.LowerCase;
+                RegularKey regularKey = key as RegularKey;
+                string text = regularKey.LowerCase;
                 // Later checks overwrite earlier ones, so caps lock wins over AltGr and AltGr wins
                 // over shift. With none of them locked, the lower-case text is shown.
                 if (VirtualKeyboard.ShiftLocked)
-                    text = one1.UpperCase;
+                    text = regularKey.UpperCase;
                 if (VirtualKeyboard.AltGrLocked)
-                    text = one1.AlterCase;
+                    text = regularKey.AlterCase;
                 if (VirtualKeyboard.CapsLocked)
-                    text = one1.CapitalCase;
+                    text = regularKey.CapitalCase;
                 using (var foreground = new SolidBrush(LowerCaseForeground))
-                    grpx.DrawString(text, font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
+                    graphics.DrawString(text, font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
 
             }
 
             if (key is MindFusion.UI.WinForms.SpecialKey)
             {
-                SpecialKey one1 = key as SpecialKey;
+                SpecialKey specialKey = key as SpecialKey;
                 // A locked modifier is filled again with the pressed background, so it looks held
                 // down even while the pointer is hovering or away from it.
-                if (one1.IsLocked)
+                if (specialKey.IsLocked)
                     using (Brush pressed = PressedBackground.CreateBrush(rect))
-                        grpx.FillRectangle(pressed, rect);
+                        graphics.FillRectangle(pressed, rect);
 
                 using (var foreground = new SolidBrush(LowerCaseForeground))
-                    grpx.DrawString(one1.Content.ToString(), font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
+                    graphics.DrawString(specialKey.Content.ToString(), font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
             }
 
             if (key is MindFusion.UI.WinForms.NumPadKey)
             {
-                NumPadKey one1 = key as NumPadKey;
+                NumPadKey numPadKey = key as NumPadKey;
                 string text = "";
 
                 // With num lock on, the key always shows NumCase. Otherwise it shows Content, and
                 // falls back to NumCase when Content is null.
                 if (VirtualKeyboard.NumLocked)
                 {
-                    text = one1.NumCase;
+                    text = numPadKey.NumCase;
                 }
-                else if (one1.Content != null)
+                else if (numPadKey.Content != null)
                 {
-                    text = one1.Content.ToString();
+                    text = numPadKey.Content.ToString();
                 }
                 else
                 {
-                    text = one1.NumCase;
+                    text = numPadKey.NumCase;
                 }
 
                 using (var foreground = new SolidBrush(LowerCaseForeground))
-                    grpx.DrawString(text, font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
+                    graphics.DrawString(text, font, foreground, new RectangleF((float)key.Left, (float)key.Top, (float)key.Width, (float)key.Height), Centered);
             }
 
             // The border is drawn last so that it sits on top of the fill and the text.
-            grpx.DrawRectangle(Border, rect);
+            graphics.DrawRectangle(Border, rect);
         }
     }
 
